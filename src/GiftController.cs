@@ -49,7 +49,7 @@ public class GiftController : MonoBehaviour {
 
 	void Timer()
 	{
-		if(time.Equals(60))
+		if(time.Equals(59))
 		{
 			time = 0;
 			minutes++;
@@ -84,9 +84,8 @@ public class GiftController : MonoBehaviour {
 		
 	void Update()
 	{
-		// Sound stays muted while the seconds count is below 3, which keeps it silent for the
-		// first three timer ticks.
-		if(time<3)
+		// Sound stays muted for the first three timer ticks of the race.
+		if(time<3 && minutes<1)
 		{
 			AudioListener.volume = 0f;
 		}else{

@@ -1,0 +1,4 @@
+public class GamePlayValues {
+	public static bool islevelCompleted;
+	public static bool isLevelFailed;
+}
