@@ -7,17 +7,16 @@ using System.Reflection;
 namespace UnityEngine {
 	public class GameObject {
 		public string name, tag = "Untagged";
-		List<Component> components = new List<Component>();
+		public List<Component> components = new List<Component>();
 		public GameObject(string name) { this.name = name; }
 		public T AddComponent<T>() where T : Component, new() { var c = new T { gameObject = this }; components.Add(c); return c; }
-		public T GetComponent<T>() where T : Component => (T)components.Find(c => c is T);
 	}
 
 	public class Component {
 		public GameObject gameObject;
 		public string name => gameObject.name;
 		public string tag => gameObject.tag;
-		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
+		public T GetComponent<T>() where T : Component => (T)gameObject.components.Find(c => c is T);
 	}
 
 	public class MonoBehaviour : Component {
