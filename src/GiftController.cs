@@ -113,14 +113,14 @@ public class GiftController : MonoBehaviour {
 			Debug.Log ("Final Destination !!");
 			gift = collision.collider.gameObject;
 			GiftGrabbed = true;
-			int x = PlayerPrefs.GetInt ("levelNumber");
+			int levelNumber = PlayerPrefs.GetInt ("levelNumber");
 			Debug.Log (gift.name);
-			Debug.Log ("level no " +x);
+			Debug.Log ("level no " +levelNumber);
 			if(gift.name == "FinalDestination_end")
 			{
 				// Odd levels finish at FinalDestination_end and even levels at
 				// FinalDestination_start, so touching the other end does nothing.
-				if(x==1 || x==3 || x==5 || x==7 || x==9)
+				if(levelNumber==1 || levelNumber==3 || levelNumber==5 || levelNumber==7 || levelNumber==9)
 				{
 					GamePlayValues.islevelCompleted = true;
 
@@ -141,7 +141,7 @@ public class GiftController : MonoBehaviour {
 				}
 			}else if(gift.name == "FinalDestination_start")
 			{
-				if(x==2 || x==4 || x==6 || x==8 || x==10)
+				if(levelNumber==2 || levelNumber==4 || levelNumber==6 || levelNumber==8 || levelNumber==10)
 				{
 					GamePlayValues.islevelCompleted = true;
 
